@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class Status : MonoBehaviour
+{
+	public int hp;
+}

@@ -24,6 +24,9 @@ public class SpawnEnemy : MonoBehaviour
 
     public void Spawn()
     {
+        //No point can pass the checks below
+        if (spawn_points.Length < 2 || System.Array.TrueForAll(spawn_points, s => Vector3.Distance(player.transform.position, s.transform.position) <= 20))
+        { return; }
         //Pick a spawn point that differs from the last two picks
     p:
         randprevprev = randprev;

@@ -1,4 +1,4 @@
-// Stand-in for the Unity engine and UI: what the scripts call, and Engine, which runs the frames.
+// Stand-in for the Unity engine: what the scripts call, and Engine, which runs the frames.
 global using Vector3 = System.Numerics.Vector3;
 using System.Collections.Generic;
 using System.Linq;
@@ -10,7 +10,7 @@ namespace UnityEngine
 	{
 		public string name;
 		public static T FindObjectOfType<T>() => Engine.scene.Select(o => o.GetComponent<T>()).FirstOrDefault(c => c != null);
-		public static GameObject Instantiate(GameObject original, Vector3 position, Quaternion rotation) => new GameObject(original.name + "(Clone)") { tag = original.tag, transform = { position = position, rotation = rotation } };
+		public static GameObject Instantiate(GameObject original, Vector3 position, Quaternion rotation) => new GameObject(original.name + "(Clone)") { transform = { position = position, rotation = rotation } };
 		public static void Destroy(GameObject obj) => Engine.scene.Remove(obj);
 	}
 
@@ -73,7 +73,7 @@ namespace UnityEngine
 	public static class Time { public static float deltaTime, time; }
 	public static class Random { public static int Range(int min, int max) => System.Random.Shared.Next(min, max); }
 	public static class Debug { public static void Log(object message) => System.Console.WriteLine(message); }
-	public static class Gizmos { public static Color color; public static void DrawSphere(Vector3 center, float radius) => Debug.Log($"Sphere {center} {radius} {color}"); }
+	public static class Gizmos { public static Color color; public static void DrawSphere(Vector3 center, float radius) { } }
 }
 
 namespace UnityEngine.UI

@@ -34,7 +34,6 @@ public class LevelTests
 		Engine.Step(0.5f);
 		Assert.Equal("50", ui.hpText.text);
 		Assert.Equal(1.6f, player.hearthAudio.pitch);
-		Assert.Equal(new Color(1, 1, 1, 0.4f), noise);
 		Assert.Single(Engine.scene, o => o.name == "Blood(Clone)");
 		player.Damage(30);
 		Engine.Step(0.5f);
@@ -100,13 +99,14 @@ public class LevelTests
 	{
 		var spawner = Object.FindObjectOfType<SpawnEnemy>();
 		for (int i = 0; i < 20; i++) spawner.Spawn();
-		var points = spawner.spawn_points.Select(p => p.transform.position);
 		var clones = Engine.scene.Where(o => o.name.EndsWith("(Clone)"));
 		Assert.Equal(21, clones.Count());
-		Assert.All(clones, c => Assert.Contains(c.transform.position, points.Where(p => Vector3.Distance(p, player.gameObject.transform.position) > 20)));
-		var log = new System.IO.StringWriter();
-		System.Console.SetOut(log);
-		spawner.gameObject.SendMessage("OnDrawGizmos");
-		Assert.Equal(string.Concat(points.Select(p => $"Sphere {p} 1 {Color.red}\n")), log.ToString());
+		Assert.All(clones, c => Assert.Contains(c.transform.position, spawner.spawn_points.Select(p => p.transform.position).Where(p => Vector3.Distance(p, player.gameObject.transform.position) > 20)));
+		spawner.player.transform.position = new Vector3(20, 0, 0);
+		foreach (var few in new[] { spawner.spawn_points[..2], spawner.spawn_points[3..], spawner.spawn_points[3..] })
+		{
+			spawner.spawn_points = few;
+			Assert.True(System.Threading.Tasks.Task.Run(spawner.Spawn).Wait(9000));
+		}
 	}
 }

@@ -8,7 +8,7 @@ public class PlayerDamage : MonoBehaviour
 	public AudioSource hearthAudio;
 	private float pitch;
     public int health = 100;
-	private float green = 1f, blue = 1f, color;
+	private float green = 1f, blue = 1f, alpha;
 	private bool lifeFlag = true, hideFlag;
 
 	public GameObject deadReplacement;
@@ -41,12 +41,12 @@ public class PlayerDamage : MonoBehaviour
 		// While RedNoise is active, alpha stays at its 0.5; otherwise 50 health gives 0.4.
 		if (!hideFlag)
 		{
-			color = 100f / health * 0.2f;
+			alpha = 100f / health * 0.2f;
 		}
 
 		if (!dead)
 		{
-			noise.GetComponent<SpriteRenderer>().color = new Color (1, green, blue, color);
+			noise.GetComponent<SpriteRenderer>().color = new Color (1, green, blue, alpha);
 		}
 	}
 
@@ -84,7 +84,7 @@ public class PlayerDamage : MonoBehaviour
 	{
 		green = 0f;
 		blue = 0f;
-		color = 0.5f;
+		alpha = 0.5f;
 
 		hideFlag = true;
 	}
